@@ -96,8 +96,7 @@ public class Scene
         {
             foreach (Type type in scriptTypes)
             {
-                MonoBehaviour script = scripts[type];
-                type.GetMethod(step, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)?.Invoke(script, null);
+                type.GetMethod(step, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)?.Invoke(scripts[type], null);
             }
         }
     }
