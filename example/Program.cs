@@ -14,16 +14,16 @@ public static class Program
     {
         Scene scene = new Scene();
         string line;
-        while ((line = Console.ReadLine()) != null)
+        while ((line = Console.ReadLine()?.Trim()) != null)
         {
-            if (line.Trim().Length == 0) continue;
+            if (line.Length == 0) continue;
             try
             {
-                Run(scene, line.Trim());
+                Run(scene, line);
             }
             catch (Exception e)
             {
-                Console.WriteLine($"cannot run '{line.Trim()}': {e.GetBaseException().Message}");
+                Console.WriteLine($"cannot run '{line}': {e.GetBaseException().Message}");
             }
         }
         scene.Load();

@@ -121,10 +121,8 @@ namespace UnityEngine
         // Loads a text file under the output's Resources/ folder, by its name without extension.
         public static T Load<T>(string path) where T : Object
         {
-            string folder = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path) ?? "");
-            string file = Directory.Exists(folder) ? Directory.GetFiles(folder, Path.GetFileName(path) + ".*").FirstOrDefault() : null;
-            if (file == null || typeof(T) != typeof(TextAsset)) return null;
-            return new TextAsset { name = path, text = File.ReadAllText(file) } as T;
+            string file = Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources"), path + ".*").FirstOrDefault();
+            return file == null ? null : new TextAsset { name = path, text = File.ReadAllText(file) } as T;
         }
     }
 
