@@ -61,6 +61,10 @@ public class DailyChestManager : MonoBehaviour
                 break;
         }
 
+        // The offer stays picked for the whole day, so a nonzero dof with the day one past the
+        // streak means the screen already opened today unclaimed: the day is not moved again.
+        bool dayAlreadyAdvanced = DataBase.dof != 0 && DataBase.questInt[0] == DataBase.questInt[99] + 1;
+
                 // Escoje Aleotiorio de la ofertar del dia
                 if (DataBase.dof == 0)
                 {
@@ -157,7 +161,7 @@ public class DailyChestManager : MonoBehaviour
             animVendor.runtimeAnimatorController = animatorVendor[1];
 
             // Clave del Cliclo y Streak
-            if (DataBase.questInt[0] == 7 || DataBase.questInt[0] != DataBase.questInt[99])
+            if (!dayAlreadyAdvanced && (DataBase.questInt[0] == 7 || DataBase.questInt[0] != DataBase.questInt[99]))
             {
                 DataBase.questInt[0] = 0;
                 DataBase.questInt[99] = 0;
@@ -173,10 +177,13 @@ public class DailyChestManager : MonoBehaviour
                 }
             }
 
-            // Advances the day only while the chest is unopened, so reopening the screen after
-            // claiming does not move the cycle. Example: day 3 claimed, streak 3; the next day
-            // gives 4.
-            DataBase.questInt[0]++;
+            // Advances the day only while the chest is unopened, and once a day, so reopening the
+            // screen after claiming or again unclaimed the same day does not move the cycle.
+            // Example: day 3 claimed, streak 3; the next day gives 4.
+            if (!dayAlreadyAdvanced)
+            {
+                DataBase.questInt[0]++;
+            }
 
             // Muestra de Mensajes de Cofre Vacios
             emptyChest[0].SetActive(false);

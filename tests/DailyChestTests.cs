@@ -21,6 +21,12 @@ public class DailyChestTests : Screen
         Assert.Equal("animatorVendor[1]", Daily.animVendor.runtimeAnimatorController.name);
         Assert.Equal("animatorChest[1]", Daily.animChest.runtimeAnimatorController.name);
         Assert.False(Daily.emptyChest[1].activeSelf);
+
+        // Reopened the same day, still unclaimed: neither the day nor the streak moves
+        Scene reopened = new Scene();
+        reopened.Load();
+        Assert.Equal(3, DataBase.questInt[0]);
+        Assert.Equal("Streak: x2", reopened.Get<DailyChestManager>().textStreak.text);
     }
 
     [Fact]
