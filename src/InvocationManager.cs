@@ -85,15 +85,14 @@ public class InvocationManager : MonoBehaviour
         {
             numTemp = num;
             DataBase.currency[1] -= 5;
-            // Unity's float Random.Range is inclusive of both ends, so a roll of exactly 0 falls
-            // through every band on banners whose first band starts with "> 0f" and keeps the
-            // previous idInvocation.
+            // Unity's float Random.Range is inclusive of both ends, so every first band starts with
+            // ">= 0f" to take a roll of exactly 0.
             typeOfInvocation = Random.Range(0f, 100f);
             switch (bannerActive) {
                 case 0:
                     // Bands are cumulative thresholds on a 0-100 roll: here legend is 8%, epic 25%
                     // (8 to 33) and rare 67% (33 to 100).
-                    if (typeOfInvocation > 0f && typeOfInvocation <= 8f)//legend
+                    if (typeOfInvocation >= 0f && typeOfInvocation <= 8f)//legend
                     {
                         // Integer Random.Range excludes the upper bound, so (13, 17) yields ids 13
                         // to 16, four heroes.
@@ -179,7 +178,7 @@ public class InvocationManager : MonoBehaviour
                     }
                     break;
                 case 2:
-                    if (typeOfInvocation > 0f && typeOfInvocation <= 8f)//legend
+                    if (typeOfInvocation >= 0f && typeOfInvocation <= 8f)//legend
                     {
                         idInvocation = Random.Range(50, 54);
                     }
@@ -208,7 +207,7 @@ public class InvocationManager : MonoBehaviour
                     break;
                 case 3:
                     // Top unit about 4%, next tier 8% (4 to 12), epic 25% (12 to 37), rare 63%.
-                    if (typeOfInvocation > 0f && typeOfInvocation <= 4f)//dragon lord
+                    if (typeOfInvocation >= 0f && typeOfInvocation <= 4f)//dragon lord
                     {
                         idInvocation = 59;
                     }
@@ -284,7 +283,7 @@ public class InvocationManager : MonoBehaviour
                     }
                     break;
                 case 5:
-                    if (typeOfInvocation > 0f && typeOfInvocation <= 4f)//dragon lord
+                    if (typeOfInvocation >= 0f && typeOfInvocation <= 4f)//dragon lord
                     {
                         idInvocation = 69;
                     }
