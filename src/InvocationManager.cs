@@ -323,11 +323,11 @@ public class InvocationManager : MonoBehaviour
             animAllyInvoke[num].runtimeAnimatorController = animAllies[idInvocation];
 
             // Assumes every id drawn above exists in allyRoster; FirstOrDefault returns null
-            // otherwise and rs.Tier throws.
-            Ally rs = InitManager.allyRoster.Where(p => p.Id == idInvocation).FirstOrDefault();
+            // otherwise and allyInRoster.Tier throws.
+            Ally allyInRoster = InitManager.allyRoster.Where(p => p.Id == idInvocation).FirstOrDefault();
             // Tiers 1 and 2 show no aura; tiers 3 to 5 map to animAura[0..2]. Any other tier
             // leaves the slot's aura as it was from the previous pull.
-            switch (rs.Tier)
+            switch (allyInRoster.Tier)
             {
                 case (1):
                     auras[num].SetActive(false);
@@ -350,7 +350,7 @@ public class InvocationManager : MonoBehaviour
             }
             // starSprites is indexed by tier, so it needs at least tier+1 entries (index 0 is
             // never used by tiers 1-5).
-            starImages[num].sprite = starSprites[rs.Tier];
+            starImages[num].sprite = starSprites[allyInRoster.Tier];
 
             // Scans the whole list without breaking, so a hero stored in several slots still just
             // sets the flag once.
@@ -527,26 +527,26 @@ public class InvocationManager : MonoBehaviour
     {
         // A duplicate always gives 5 orbs of its class and tier.
         int qtyOrbs = 5;
-        Ally rs = InitManager.allyRoster.Where(p => p.Id == idAlly).FirstOrDefault();
-        switch (rs.Class) {
+        Ally allyInRoster = InitManager.allyRoster.Where(p => p.Id == idAlly).FirstOrDefault();
+        switch (allyInRoster.Class) {
             case ("STR"):
                 // Currency indices are tier + 1 plus a class offset of 0, 5, 10 or 15; for example
                 // a tier 3 DEX hero adds to currency[9] and shows orbSprites[8]. A class other
                 // than these four gives no orbs, yet the text still shows 5.
-                DataBase.currency[rs.Tier + 1] += qtyOrbs;
-                orbImages[idSlot].sprite = orbSprites[rs.Tier];
+                DataBase.currency[allyInRoster.Tier + 1] += qtyOrbs;
+                orbImages[idSlot].sprite = orbSprites[allyInRoster.Tier];
                 break;
             case ("DEX"):
-                DataBase.currency[rs.Tier + 1 + 5] += qtyOrbs;
-                orbImages[idSlot].sprite = orbSprites[rs.Tier + 5];
+                DataBase.currency[allyInRoster.Tier + 1 + 5] += qtyOrbs;
+                orbImages[idSlot].sprite = orbSprites[allyInRoster.Tier + 5];
                 break;
             case ("RNG"):
-                DataBase.currency[rs.Tier + 1 + 10] += qtyOrbs;
-                orbImages[idSlot].sprite = orbSprites[rs.Tier + 10];
+                DataBase.currency[allyInRoster.Tier + 1 + 10] += qtyOrbs;
+                orbImages[idSlot].sprite = orbSprites[allyInRoster.Tier + 10];
                 break;
             case ("WIS"):
-                DataBase.currency[rs.Tier + 1 + 15] += qtyOrbs;
-                orbImages[idSlot].sprite = orbSprites[rs.Tier + 15];
+                DataBase.currency[allyInRoster.Tier + 1 + 15] += qtyOrbs;
+                orbImages[idSlot].sprite = orbSprites[allyInRoster.Tier + 15];
                 break;
         }
         orbTexts[idSlot].text = qtyOrbs.ToString();
