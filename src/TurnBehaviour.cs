@@ -23,7 +23,7 @@ public partial class TurnBehaviour : MonoBehaviour
         // more entries.
         num++;
 
-        for (int i = 0; i < 15; i++)
+        for (int i = 0; i < DataBase.trashItems.Length; i++)
         {
             if (DataBase.trashItems[i] > 0)
             {
@@ -33,7 +33,7 @@ public partial class TurnBehaviour : MonoBehaviour
             }
         }
 
-        for (int i = 0; i < 21; i++)
+        for (int i = 0; i < DataBase.expItems.Length; i++)
         {
             if (DataBase.expItems[i] > 0)
             {
@@ -42,7 +42,7 @@ public partial class TurnBehaviour : MonoBehaviour
                 num++;
             }
         }
-        for (int i = 0; i < 21; i++)
+        for (int i = 0; i < DataBase.ascendItems.Length; i++)
         {
             if (DataBase.ascendItems[i] > 0)
             {
